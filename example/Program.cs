@@ -20,6 +20,7 @@ public class player {
 
 	List<MonoBehaviour> scripts;
 	HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour> ();
+	string clicked;
 
 	public player () {
 		// a new run: no scene and no files chosen yet
@@ -29,7 +30,7 @@ public class player {
 		add ("Select", canvas, typeof (Button), typeof (start));
 		add ("Setumei", canvas, typeof (Text));
 		add ("OK", canvas, typeof (Button), typeof (okscript));
-		add ("Open", canvas, typeof (Button));
+		add ("Open", canvas, typeof (Button), typeof (openscript));
 		for (int i = 1; i <= 5; i++) {
 			add ("Del" + i, add ("Path" + i, canvas, typeof (Text)), typeof (Button), typeof (delfiles));
 		}
@@ -70,6 +71,11 @@ public class player {
 		foreach (var b in scripts.Where (b => b.gameObject.activeInHierarchy && started.Add (b))) {
 			send (b, "Start");
 		}
+		// the button that the player clicks in this frame, as the scene's wiring would
+		foreach (var b in GameObject.Find (clicked ?? "")?.GetComponents<MonoBehaviour> () ?? new MonoBehaviour[0]) {
+			send (b, "OnButtonClick");
+		}
+		clicked = null;
 		foreach (var b in scripts.Where (live)) {
 			send (b, "Update");
 		}
@@ -86,10 +92,7 @@ public class player {
 		string arg = words.Length > 1 ? words[1] : "";
 		switch (words[0]) {
 		case "click":
-			// as the button's wiring in the scene would
-			foreach (var b in GameObject.Find (arg)?.GetComponents<MonoBehaviour> () ?? new MonoBehaviour[0]) {
-				send (b, "OnButtonClick");
-			}
+			clicked = arg;
 			break;
 		case "press":
 			GUI.pressed = arg;
