@@ -83,6 +83,8 @@ public class viewertests : IDisposable {
 		Assert.Equal ("VR: on\nSphere2-1: a.png, audio none\nSphere2-2: b.ogg playing, audio b.ogg playing\n", p.command ("wait 3"));
 		Assert.Contains ("StopNoticeText: VRモードを停止します。\r\nHMDを外してください。\r\n\r\n停止まで残り  3秒\n", p.command ("key space"));
 		Assert.Contains ("[Del2]\nVR: off\n", p.command ("wait 3"));
+		// space stops nothing while the canvas shows
+		Assert.DoesNotContain ("StopNoticeText", p.command ("key space"));
 		Assert.All (GameObject.scene.Where (g => g.name.StartsWith ("Sphere2-")), g => {
 			Assert.False (g.activeSelf);
 			Assert.Null (g.GetComponent<Renderer> ().material.mainTexture);
