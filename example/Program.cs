@@ -72,10 +72,12 @@ public class player {
 			send (b, "Start");
 		}
 		// the button that the player clicks in this frame, as the scene's wiring would
-		foreach (var b in GameObject.Find (clicked ?? "")?.GetComponents<MonoBehaviour> () ?? new MonoBehaviour[0]) {
-			send (b, "OnButtonClick");
+		if (clicked != null) {
+			foreach (var b in GameObject.Find (clicked)?.GetComponents<MonoBehaviour> () ?? new MonoBehaviour[0]) {
+				send (b, "OnButtonClick");
+			}
+			clicked = null;
 		}
-		clicked = null;
 		foreach (var b in scripts.Where (live)) {
 			send (b, "Update");
 		}
