@@ -26,6 +26,7 @@ public class player {
 		// a new run: no scene and no files chosen yet
 		GameObject.scene.Clear ();
 		start.filepath.Clear ();
+		MonoBehaviour.coroutines.Clear ();
 		var canvas = add ("Canvas", null);
 		add ("Select", canvas, typeof (Button), typeof (start));
 		add ("Setumei", canvas, typeof (Text));
@@ -66,8 +67,9 @@ public class player {
 
 	bool live (MonoBehaviour b) => b.gameObject.activeInHierarchy && started.Contains (b);
 
-	void frame () {
-		Time.deltaTime = 1f / Application.targetFrameRate;
+	void frame (float seconds = 0) {
+		Time.frameCount++;
+		Time.deltaTime = seconds > 0 ? seconds : 1f / Application.targetFrameRate;
 		foreach (var b in scripts.Where (b => b.gameObject.activeInHierarchy && started.Add (b))) {
 			send (b, "Start");
 		}
@@ -81,6 +83,7 @@ public class player {
 		foreach (var b in scripts.Where (live)) {
 			send (b, "Update");
 		}
+		MonoBehaviour.coroutines.RemoveAll (r => !r.MoveNext ());
 		GUI.drawn.Clear ();
 		foreach (var b in scripts.Where (live)) {
 			send (b, "OnGUI");
@@ -101,6 +104,9 @@ public class player {
 			break;
 		case "key":
 			Enum.TryParse (arg, true, out Input.down);
+			break;
+		case "hitch":
+			frame (float.Parse (arg));
 			break;
 		case "wait":
 			for (int i = 0; i < float.Parse (arg) * Application.targetFrameRate; i++) {

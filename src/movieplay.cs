@@ -39,7 +39,7 @@ public class movieplay : MonoBehaviour {
 			if(check_extension[i].ToString() == ".ogg"){
 				StartCoroutine(LoadMovie(URL,i));
 			}else{
-				PicPaste(URL,i);
+				StartCoroutine(PicPaste(URL,i));
 			}
 		}
 
@@ -64,6 +64,7 @@ public class movieplay : MonoBehaviour {
 
 		// Slots are cleared after the texture is on the material, so each index can be reused by
 		// the next MovieStart.
+		www[i].Dispose();
 		www[i] = null;
 		movTex[i] = null;
 
@@ -118,8 +119,11 @@ public class movieplay : MonoBehaviour {
 	}
 
 	//画像版
-	void PicPaste(string url,int i){
+	IEnumerator PicPaste(string url,int i){
 		using (WWW www = new WWW(url)){
+			while(!www.isDone){
+				yield return null;
+			}
 			GetRenderer(i).material.mainTexture = www.texture;
 		}
 	}

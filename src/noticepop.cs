@@ -46,9 +46,8 @@ public class noticepop : MonoBehaviour {
 			canvascon.NoticeChange(1);
 			GameObject.Find("StopNoticeText").GetComponent<Text>().text = usemessage;
 			
-			// Exact match on zero; the cast truncates, so each whole second is hit while counting
-			// down.
-			if(usetime == 0){
+			// Zero or below, so a frame longer than a second that skips zero still ends the countdown.
+			if(usetime <= 0){
 				canvascon.CanvasCange(1);
 				Camera.main.GetComponent<movieplay>().SphereInvalid();
 				Camera.main.GetComponent<movieplay>().VRmodePause();
@@ -108,7 +107,7 @@ public class noticepop : MonoBehaviour {
 
 		GUI.Label(new Rect(120,60, 240, 140),usemessage);
 
-		if(usetime == 0){
+		if(usetime <= 0){
 			
 			
 			timestartflg = false;

@@ -90,5 +90,10 @@ public class viewertests : IDisposable {
 			Assert.Null (g.GetComponent<Renderer> ().material.mainTexture);
 			Assert.Null (g.GetComponent<AudioSource> ().clip);
 		});
+		// a frame longer than a second skips zero in either countdown
+		p.command ("click OK");
+		Assert.Contains ("VR: on\n", p.command ("hitch 4"));
+		p.command ("key space");
+		Assert.Contains ("[Del2]\nVR: off\n", p.command ("hitch 4"));
 	}
 }

@@ -53,9 +53,12 @@ namespace UnityEngine {
 	}
 
 	public class MonoBehaviour : Component {
-		// runs the coroutine to its end at once
+		// coroutines run to their first yield at once; the player resumes them each frame after Update
+		public static List<IEnumerator> coroutines = new List<IEnumerator> ();
 		public void StartCoroutine (IEnumerator routine) {
-			while (routine.MoveNext ()) { }
+			if (routine.MoveNext ()) {
+				coroutines.Add (routine);
+			}
 		}
 	}
 
@@ -71,7 +74,9 @@ namespace UnityEngine {
 
 	public class MovieTexture : Texture {
 		public AudioClip audioClip;
-		public bool loop, isPlaying, isReadyToPlay;
+		public WWW www;
+		public bool loop, isPlaying;
+		public bool isReadyToPlay => www.isDone;
 		public void Play () => isPlaying = true;
 		public void Pause () => isPlaying = false;
 	}
@@ -83,18 +88,20 @@ namespace UnityEngine {
 		public void Pause () => isPlaying = false;
 	}
 
-	// reads the file that a file:/// URL names at once; a file that can't be read throws
+	// reads the file that a file:/// URL names at once, a file that can't be read throws, but is done
+	// only from the next frame; a texture taken before then is a blank placeholder
 	public class WWW : IDisposable {
 		string file;
 		byte[] bytes;
+		int frame = Time.frameCount;
 		public WWW (string url) {
 			bytes = File.ReadAllBytes (url.Substring ("file:///".Length));
 			file = Path.GetFileName (url);
 		}
-		public bool isDone => bytes != null;
+		public bool isDone => bytes != null && Time.frameCount > frame;
 		public float progress => isDone ? 1f : 0f;
-		public Texture2D texture => new Texture2D { name = file };
-		public MovieTexture movie => new MovieTexture { name = file, isReadyToPlay = isDone, audioClip = new AudioClip { name = file } };
+		public Texture2D texture => new Texture2D { name = isDone ? file : "blank" };
+		public MovieTexture movie => new MovieTexture { name = file, www = this, audioClip = new AudioClip { name = file } };
 		public void Dispose () => bytes = null;
 	}
 
@@ -128,7 +135,7 @@ namespace UnityEngine {
 		public static bool GetKeyDown (KeyCode key) => key == down;
 	}
 
-	public static class Time { public static float deltaTime; }
+	public static class Time { public static float deltaTime; public static int frameCount; }
 	public static class Application { public static int targetFrameRate; }
 	public static class Debug { public static void Log (object message) => Console.WriteLine (message); }
 	public static class Resources { public static void UnloadUnusedAssets () { } }
