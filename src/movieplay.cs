@@ -93,29 +93,24 @@ public class movieplay : MonoBehaviour {
 
 		// Sphere numbers are 1-based while i is 0-based: i = 0 with three files gives "Sphere3-1".
 		i++;
-		string sphere = "Sphere"+ past_spherenum +"-"+ i.ToString();
-		return sphere;
+		return "Sphere"+ past_spherenum +"-"+ i.ToString();
 	}
 
 	private GameObject FindValidSphere(int i){
 
-		GameObject Sphere;
 		// GameObject.Find skips inactive objects, so the sphere must already be activated by
 		// MovieStart.
-		Sphere = GameObject.Find(GetSphereName(i));
-		return Sphere;
+		return GameObject.Find(GetSphereName(i));
 	}
 
 	//-----------------
 
 	private Renderer GetRenderer(int i){
-		Renderer result = FindValidSphere(i).GetComponent<Renderer>();
-		return result;
+		return FindValidSphere(i).GetComponent<Renderer>();
 	}
 
 	private AudioSource GetAudio(int i){
-		AudioSource result = FindValidSphere(i).GetComponent<AudioSource>();
-		return result;
+		return FindValidSphere(i).GetComponent<AudioSource>();
 	}
 
 	//画像版
@@ -129,10 +124,9 @@ public class movieplay : MonoBehaviour {
 	}
 
 	public void SphereInvalid (){
-		int count = past_spherenum;
 		// Does nothing if MovieStart was never called; otherwise clears and hides the same sphere
 		// set it activated.
-		if (count != 0) {
+		if (past_spherenum != 0) {
 			for (int i = 0; i < past_spherenum; i++) {
 				int num = i + 1;
 				GetRenderer (i).material.mainTexture = null;
