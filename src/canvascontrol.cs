@@ -36,17 +36,17 @@ public class canvascontrol : MonoBehaviour {
 	public void CanvasCange(int flg){
 
 		if(flg == 0){
-			basecanvas.gameObject.SetActive(false);
+			basecanvas.SetActive(false);
 		}else{
-			basecanvas.gameObject.SetActive(true);
+			basecanvas.SetActive(true);
 		}
 	}
 
 	public void NoticeChange(int flg){
 		if(flg == 0){
-			basenotice.gameObject.SetActive(false);
+			basenotice.SetActive(false);
 		}else{
-			basenotice.gameObject.SetActive(true);
+			basenotice.SetActive(true);
 		}
 	}
 

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class delfiles : MonoBehaviour {
 
 	public void OnButtonClick () {
-		string checkname = this.name.ToString();
+		string checkname = this.name;
 		int count = checkname.Length;
 		// The row is read from the last character of the object's name, so "...3" gives index 2;
 		// only names ending in one digit work.

@@ -8,9 +8,7 @@ public class okscript : MonoBehaviour {
 
 		// Playback needs at least one chosen file; with none, an error notice is shown instead of
 		// the countdown.
-		int num = start.filepath.Count;
-
-		if(num > 0){
+		if(start.filepath.Count > 0){
 			noticepop n = Camera.main.GetComponent<noticepop>();
 			n.shownotice("VRモードを開始します。\r\nHMDを装着してください。\r\n\r\n開始まで残り  ",1);
 

@@ -20,7 +20,6 @@ namespace UnityEngine {
 			transform = new Transform { gameObject = this };
 			scene.Add (this);
 		}
-		public GameObject gameObject => this;
 		public bool activeSelf => active;
 		public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 		public void SetActive (bool value) => active = value;
