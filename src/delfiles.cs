@@ -13,7 +13,7 @@ public class delfiles : MonoBehaviour {
 		// rebuilt with new numbers.
 		if(num + 1 < start.filepath.Count){
 			start.filepath.RemoveAt(num);
-			for (int j = 0; j <= 4; j++) {
+			for (int j = 0; j < start.filetext.Length; j++) {
 				start.filetextcom [j].text = string.Empty;
 				start.filetext [j].SetActive (false);
 			}

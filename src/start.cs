@@ -45,7 +45,7 @@ public class start : MonoBehaviour {
 		open.gameObject.SetActive (false);
 
 		//pathの文字列
-		for (int i = 0; i <= 4; i++) {
+		for (int i = 0; i < Spherenum; i++) {
 			int num = i + 1;
 			string text = "Path" + num;
 			filetext[i] = GameObject.Find (text);
