@@ -57,10 +57,10 @@ public class start : MonoBehaviour {
 		
 		for (int i = 1; i <= Spherenum; i++) {				
 			for (int k = 1; k <= i; k++) {
-				string spherenum = "Sphere"+ i.ToString() + "-" + k.ToString();
+				string spherename = "Sphere"+ i.ToString() + "-" + k.ToString();
 				// All fifteen spheres are hidden at start; Find fails on a missing or already
 				// inactive name.
-				GameObject.Find (spherenum).SetActive(false);
+				GameObject.Find (spherename).SetActive(false);
 			}
 		}
 		
